@@ -1,0 +1,71 @@
+using UnityEngine;
+using System.Collections;
+
+public class EnemyShooting : MonoBehaviour {
+
+	public AudioClip shootAudio,deathsound;
+	public GameObject shot;
+	public Transform shotSpawn;
+	public float fireRate;
+	private float nextFire;
+	public GameObject lifeBar;
+	float x = 1.0f;
+	// Use this for initialization
+	void Start () {
+		audio.clip = shootAudio;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Fires at most once per fireRate seconds. nextFire starts at 0, so firing begins
+		// immediately.
+		if (Time.time > nextFire){
+			nextFire = Time.time + fireRate ;
+			Instantiate(shot, shotSpawn.position, shotSpawn.rotation);
+			audio.Play ();
+		}
+		if( Time.time < nextFire){
+			
+		}
+	}
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.collider.tag == "myBullet")
+						
+				{	
+			// x drops 0.5 per hit: 1.0, 0.5, 0.0. The third hit plays the death sequence.
+			if(x == 0.0f)
+			{
+						transform.animation.Play ("Take 001");
+						audio.clip = deathsound;
+						audio.Play ();
+						StartCoroutine ("Delay");
+			}
+			else{
+				if(x == 0.0f)
+				{
+					x = 0.0f;		
+				}
+				
+				else
+				{
+					x= x - 0.5f;
+				}
+			
+			
+			lifeBar.transform.localScale = new Vector3 (x , 1, 1);					
+			
+			
+				}
+								
+				}
+	}
+	IEnumerator Delay()
+	{
+		yield return new WaitForSeconds(2f);
+		// Adds one to the shared Count two seconds after death, then hides the enemy.
+		PlayerPrefs.SetInt ("Count",PlayerPrefs.GetInt ("Count")+1);
+		gameObject.SetActive(false);
+	}
+	
+}
