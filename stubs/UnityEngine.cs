@@ -55,7 +55,7 @@ namespace UnityEngine {
 	}
 
 	public class Component {
-		public GameObject gameObject;
+		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
 		public string name { get { return gameObject.name; } }
@@ -209,8 +209,7 @@ namespace UnityEngine {
 					Call (b, "Start");
 				}
 			foreach (MonoBehaviour b in behaviours)
-				if (b.gameObject.activeSelf && objects.Contains (b.gameObject))
-					Call (b, "Update");
+				Call (b, "Update");
 			foreach (Routine r in routines.ToArray ())
 				if (routines.Contains (r) && r.wake <= Time.time)
 					Resume (r);
