@@ -1,3 +1,4 @@
+global using static Parts;
 using UnityEngine;
 using Xunit;
 
@@ -7,25 +8,13 @@ using Xunit;
 public class Scene {
 	public Scene () { Engine.Reset (); }
 
-	// A collider with this tag, as a scene's physics would hand it to OnTriggerEnter.
-	protected static Collider Hit (string tag) {
-		GameObject o = new GameObject (tag);
-		o.tag = tag;
-		return o.AddComponent<Collider> ();
-	}
-
 	// An armed enemy as a level holds it: its shot prefab sleeps until a copy is fired.
 	protected static EnemyShooting Enemy () {
-		GameObject o = new GameObject ("Enemy");
-		o.AddComponent<AudioSource> ();
-		o.AddComponent<Animation> ();
-		EnemyShooting enemy = o.AddComponent<EnemyShooting> ();
+		EnemyShooting enemy = Wire (Make ("Enemy").AddComponent<EnemyShooting> ());
 		enemy.shootAudio = new AudioClip ();
 		enemy.deathsound = new AudioClip ();
-		enemy.shot = new GameObject ("Shot");
 		enemy.shot.SetActive (false);
-		enemy.shotSpawn = new GameObject ("Spawn").transform;
-		enemy.lifeBar = new GameObject ("LifeBar");
+		enemy.shotSpawn = Make ("Spawn").transform;
 		enemy.fireRate = 1;
 		return enemy;
 	}
