@@ -27,4 +27,14 @@ public static class Parts {
 		}
 		return script;
 	}
+
+	// The results scene: a main camera and GameOver with its objects, the buttons tagged.
+	public static GameOver Results () {
+		Make ("MainCamera").AddComponent<Camera> ();
+		GameOver results = Wire (Make ("Results").AddComponent<GameOver> ());
+		results.restartButton.tag = "re";
+		results.mainMenuButton.tag = "menu";
+		results.nextButton.tag = "next";
+		return results;
+	}
 }

@@ -59,11 +59,7 @@ Console.WriteLine ("scene loaded: " + Application.loadedLevelName);
 
 // The results scene, on what the level stored.
 Engine.objects.Clear ();
-Make ("MainCamera").AddComponent<Camera> ();
-GameOver results = Wire (Make ("Results").AddComponent<GameOver> ());
-results.restartButton.tag = "re";
-results.mainMenuButton.tag = "menu";
-results.nextButton.tag = "next";
+GameOver results = Results ();
 Engine.Step (0);
 Engine.Step (1.5f);
 Console.WriteLine ("labels: " + results.earningTxt.GetComponent<TextMesh> ().text + ", " + results.timeTxt.GetComponent<TextMesh> ().text);

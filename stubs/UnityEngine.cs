@@ -130,10 +130,11 @@ namespace UnityEngine {
 			hit = new RaycastHit ();
 			foreach (GameObject o in Engine.objects) {
 				Transform t = o.transform;
-				if (o.activeSelf && o.GetComponent<Collider> () != null
+				Collider c = o.GetComponent<Collider> ();
+				if (o.activeSelf && c != null
 					&& Math.Abs (ray.origin.x - t.position.x) <= t.localScale.x / 2
 					&& Math.Abs (ray.origin.y - t.position.y) <= t.localScale.y / 2) {
-					hit.collider = o.GetComponent<Collider> ();
+					hit.collider = c;
 					return true;
 				}
 			}

@@ -10,14 +10,10 @@ public class GameOverTests : Scene {
 		PlayerPrefs.SetString ("GameOver", outcome);
 		PlayerPrefs.SetInt ("Level", level);
 		PlayerPrefs.SetInt ("UnlockedLevel", unlocked);
-		Make ("MainCamera").AddComponent<Camera> ();
-		GameOver results = Wire (Make ("Results").AddComponent<GameOver> ());
+		GameOver results = Parts.Results ();
 		foreach (string name in hidden)
 			((GameObject)typeof (GameOver).GetField (name).GetValue (results)).SetActive (false);
 		results.dialog.transform.position = new Vector3 (0, -5, 0);
-		results.restartButton.tag = "re";
-		results.mainMenuButton.tag = "menu";
-		results.nextButton.tag = "next";
 		Engine.Step (0);
 		return results;
 	}
