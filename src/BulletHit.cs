@@ -37,8 +37,9 @@ public class BulletHit : MonoBehaviour {
 				y= y-x;
 			}
 
-			// Checked before count++, so the results scene loads on hit number bulletsCount + 1.
-			if(count == bulletsCount){
+			// Checked before count++, so the results scene loads on hit number bulletsCount, the one
+			// that empties the bar.
+			if(count == bulletsCount - 1){
 				Debug.Log("BulletCount");
 				PlayerPrefs.SetString("GameOver","Crash");
 				Application.LoadLevel("Game Over");

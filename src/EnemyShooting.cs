@@ -10,6 +10,7 @@ public class EnemyShooting : MonoBehaviour {
 	private float nextFire;
 	public GameObject lifeBar;
 	float x = 1.0f;
+	bool dead;
 	// Use this for initialization
 	void Start () {
 		audio.clip = shootAudio;
@@ -17,9 +18,9 @@ public class EnemyShooting : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Fires at most once per fireRate seconds. nextFire starts at 0, so firing begins
-		// immediately.
-		if (Time.time > nextFire){
+		// Fires at most once per fireRate seconds until it dies. nextFire starts at 0, so firing
+		// begins immediately.
+		if (Time.time > nextFire && !dead){
 			nextFire = Time.time + fireRate ;
 			Instantiate(shot, shotSpawn.position, shotSpawn.rotation);
 			audio.Play ();
@@ -30,12 +31,13 @@ public class EnemyShooting : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.collider.tag == "myBullet")
+		if (other.collider.tag == "myBullet" && !dead)
 						
 				{	
 			// x drops 0.5 per hit: 1.0, 0.5, 0.0. The third hit plays the death sequence.
 			if(x == 0.0f)
 			{
+						dead = true;
 						transform.animation.Play ("Take 001");
 						audio.clip = deathsound;
 						audio.Play ();

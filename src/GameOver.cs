@@ -54,12 +54,14 @@ public class GameOver : MonoBehaviour {
 		// GameOver holds the outcome string written before this scene was loaded.
 		if (PlayerPrefs.GetString ("GameOver") == "TimeUp") {
 			mAudioSource1 = this.gameObject.AddComponent<AudioSource> ();
+			mAudioSource1.clip = gameoverclip;
 			mAudioSource1.Play ();
 			timeUp.SetActive (true);
 			timeUp.transform.animation.Play ();
 		}
 		if (PlayerPrefs.GetString ("GameOver") == "Crash") {
 			mAudioSource1 = this.gameObject.AddComponent<AudioSource> ();
+			mAudioSource1.clip = gameoverclip;
 			mAudioSource1.Play ();
 			crash.transform.animation.Play ();
 			// A crash zeroes both labels, but the total was already saved above.

@@ -18,8 +18,8 @@ public class gunMovement : MonoBehaviour {
 		if(touchPadScript.xMovement > 0)
 		{
 			// Yaw is kept between 330 and 30 degrees; angles wrap, so the left limit reads as 330,
-			// not -30.
-			if(transform.localEulerAngles.y < 30 || transform.localEulerAngles.y > 329)
+			// not -30. Past the left limit, turning right still turns back smoothly.
+			if(transform.localEulerAngles.y < 30 || transform.localEulerAngles.y > 180)
 			{
 				transform.Rotate(0,15 * Time.deltaTime * touchPadScript.xMovement,0);
 			}
@@ -32,7 +32,7 @@ public class gunMovement : MonoBehaviour {
 		
 		if(touchPadScript.xMovement < 0)
 		{
-			if(transform.localEulerAngles.y <31 || transform.localEulerAngles.y > 330)
+			if(transform.localEulerAngles.y <180 || transform.localEulerAngles.y > 330)
 			{
 				// Both factors are negative, so this turns left at a rate proportional to the pad
 				// deflection.
@@ -48,7 +48,7 @@ public class gunMovement : MonoBehaviour {
 		{
 			// Pitch is kept between 340 and 15 degrees; pushing up lowers x toward 340, which is a
 			// 20-degree upward tilt.
-			if(transform.localEulerAngles.x >340 || transform.localEulerAngles.x<16)
+			if(transform.localEulerAngles.x >340 || transform.localEulerAngles.x<180)
 			{
 				transform.Rotate(-15 * Time.deltaTime * touchPadScript.yMovement,0,0);
 			}
@@ -60,7 +60,7 @@ public class gunMovement : MonoBehaviour {
 		
 		if(touchPadScript.yMovement < 0)
 		{
-			if(transform.localEulerAngles.x >339 || transform.localEulerAngles.x <15 )
+			if(transform.localEulerAngles.x >180 || transform.localEulerAngles.x <15 )
 			{
 				// Pushing down raises x toward the 15-degree lower limit.
 				transform.Rotate(15 * Time.deltaTime * -touchPadScript.yMovement,0,0);

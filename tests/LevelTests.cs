@@ -45,7 +45,10 @@ public class LevelTests : Scene {
 		enemy.gameObject.SendMessage ("OnTriggerEnter", Hit ("myBullet"));
 		Assert.Equal ("Take 001", enemy.animation.lastPlayed);
 		Assert.Equal (enemy.deathsound, enemy.audio.lastPlayed);
+		// Dying, it neither fires nor dies again when hit.
+		enemy.gameObject.SendMessage ("OnTriggerEnter", Hit ("myBullet"));
 		Engine.Step (1.5f);
+		Assert.Equal (3, enemy.audio.plays);
 		Assert.Equal (0, PlayerPrefs.GetInt ("Count"));
 		Engine.Step (0.5f);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Count"));
@@ -107,12 +110,13 @@ public class LevelTests : Scene {
 	public void ThePadTurnsTheGunWithinItsLimits () {
 		gunMovement gun = Wire (Make ("Gun").AddComponent<gunMovement> ());
 		CNThrowableTouchpad pad = gun.touchPad.AddComponent<CNThrowableTouchpad> ();
-		// pad x, pad y, seconds, then the gun's pitch and yaw: each turn overshoots, then is snapped back.
+		// pad x, pad y, seconds, then the gun's pitch and yaw: each turn overshoots, turns back smoothly
+		// if pushed the other way, and is snapped back if pushed on.
 		float[][] frames = {
-			new float[] { 1, 0, 1, 0, 15 }, new float[] { 1, 0, 1.5f, 0, 37.5f }, new float[] { 1, 0, 0.1f, 0, 30 },
-			new float[] { -1, 0, 5, 0, 315 }, new float[] { -1, 0, 0.1f, 0, 330 },
-			new float[] { 0, 1, 2, 330, 330 }, new float[] { 0, 1, 0.1f, 340, 330 },
-			new float[] { 0, -1, 3, 25, 330 }, new float[] { 0, -1, 0.1f, 15, 330 },
+			new float[] { 1, 0, 1, 0, 15 }, new float[] { 1, 0, 1.5f, 0, 37.5f }, new float[] { -1, 0, 0.25f, 0, 33.75f }, new float[] { 1, 0, 0.1f, 0, 30 },
+			new float[] { -1, 0, 5, 0, 315 }, new float[] { 1, 0, 0.25f, 0, 318.75f }, new float[] { -1, 0, 0.1f, 0, 330 },
+			new float[] { 0, 1, 2, 330, 330 }, new float[] { 0, -1, 0.25f, 333.75f, 330 }, new float[] { 0, 1, 0.1f, 340, 330 },
+			new float[] { 0, -1, 3, 25, 330 }, new float[] { 0, 1, 0.25f, 21.25f, 330 }, new float[] { 0, -1, 0.1f, 15, 330 },
 		};
 		foreach (float[] f in frames) {
 			pad.xMovement = f[0];
