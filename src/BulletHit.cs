@@ -6,13 +6,13 @@ public class BulletHit : MonoBehaviour {
 	private int count;
 	public GameObject blood;
 	public GameObject lifeBar;
-	private float x;
-	private float y=1.0f ;
+	private float step;
+	private float barScale=1.0f ;
 	
 	void Start () {
 		// Each hit shrinks the bar by 1/bulletsCount; e.g. 4 bullets gives steps of 0.25.
-		x = 1f/bulletsCount;
-		y =  y - x;
+		step = 1f/bulletsCount;
+		barScale =  barScale - step;
 		count = 0;
 	}
 	
@@ -23,18 +23,18 @@ public class BulletHit : MonoBehaviour {
 	{
 		if (other.collider.tag == "Bullet") {
 			blood.transform.animation.Play("killanim");
-			Debug.Log(x);
-			lifeBar.transform.localScale = new Vector3(y,1.32f,1);
+			Debug.Log(step);
+			lifeBar.transform.localScale = new Vector3(barScale,1.32f,1);
 
-			if( y <= 0.0f)
+			if( barScale <= 0.0f)
 			{
-				y = 0.0f;
+				barScale = 0.0f;
 			}
 
 
 			else
 			{
-				y= y-x;
+				barScale= barScale-step;
 			}
 
 			// Checked before count++, so the results scene loads on hit number bulletsCount, the one

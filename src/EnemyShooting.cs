@@ -9,7 +9,7 @@ public class EnemyShooting : MonoBehaviour {
 	public float fireRate;
 	private float nextFire;
 	public GameObject lifeBar;
-	float x = 1.0f;
+	float barScale = 1.0f;
 	bool dead;
 	// Use this for initialization
 	void Start () {
@@ -34,8 +34,8 @@ public class EnemyShooting : MonoBehaviour {
 		if (other.collider.tag == "myBullet" && !dead)
 						
 				{	
-			// x drops 0.5 per hit: 1.0, 0.5, 0.0. The third hit plays the death sequence.
-			if(x == 0.0f)
+			// barScale drops 0.5 per hit: 1.0, 0.5, 0.0. The third hit plays the death sequence.
+			if(barScale == 0.0f)
 			{
 						dead = true;
 						transform.animation.Play ("Take 001");
@@ -44,18 +44,18 @@ public class EnemyShooting : MonoBehaviour {
 						StartCoroutine ("Delay");
 			}
 			else{
-				if(x == 0.0f)
+				if(barScale == 0.0f)
 				{
-					x = 0.0f;		
+					barScale = 0.0f;		
 				}
 				
 				else
 				{
-					x= x - 0.5f;
+					barScale= barScale - 0.5f;
 				}
 			
 			
-			lifeBar.transform.localScale = new Vector3 (x , 1, 1);					
+			lifeBar.transform.localScale = new Vector3 (barScale , 1, 1);					
 			
 			
 				}
