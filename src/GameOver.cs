@@ -48,8 +48,8 @@ public class GameOver : MonoBehaviour {
 		totalEarning = PlayerPrefs.GetInt ("TotalEarning") + PlayerPrefs.GetInt ("Earning");
 		PlayerPrefs.SetInt ("TotalEarning", totalEarning);
 		// This label shows the running total, not this round's earning.
-		earningTxt.transform.GetComponent<TextMesh> ().text = "$" + (PlayerPrefs.GetInt ("TotalEarning").ToString ());
-		timeTxt.transform.GetComponent<TextMesh> ().text = (PlayerPrefs.GetInt ("Timeee") + " Sec").ToString ();
+		earningTxt.transform.GetComponent<TextMesh> ().text = "$" + PlayerPrefs.GetInt ("TotalEarning");
+		timeTxt.transform.GetComponent<TextMesh> ().text = PlayerPrefs.GetInt ("Timeee") + " Sec";
 		
 		// GameOver holds the outcome string written before this scene was loaded.
 		if (PlayerPrefs.GetString ("GameOver") == "TimeUp") {
@@ -65,8 +65,8 @@ public class GameOver : MonoBehaviour {
 			mAudioSource1.Play ();
 			crash.transform.animation.Play ();
 			// A crash zeroes both labels, but the total was already saved above.
-			earningTxt.transform.GetComponent<TextMesh> ().text = "$" + (0).ToString ();
-			timeTxt.transform.GetComponent<TextMesh> ().text = (0 + " Sec").ToString ();
+			earningTxt.transform.GetComponent<TextMesh> ().text = "$0";
+			timeTxt.transform.GetComponent<TextMesh> ().text = "0 Sec";
 		}
 		if (PlayerPrefs.GetString ("GameOver") == "LevelSkipped") {
 			// Unlike completion, skipping adds one to UnlockedLevel without comparing it to Level.
